@@ -54,8 +54,8 @@ public class LogicScript : MonoBehaviour
 
     private void Start()
     {
-        tweet = GameObject.FindGameObjectWithTag("Wings").GetComponent<Tweetscript>();
-        winganimator = GameObject.FindGameObjectWithTag("Logic").GetComponent<Animator>();
+        tweet = GameObject.FindGameObjectWithTag("Player").GetComponent<Tweetscript>();
+        winganimator = GameObject.FindGameObjectWithTag("Wings").GetComponent<Animator>();
     }
     
     

@@ -3,7 +3,7 @@ using UnityEngine;
 public class wingaanime : MonoBehaviour
 {
 
-    public LogicScript logic;
+    public LogicscriptV2 logic;
 
     
 
@@ -17,7 +17,7 @@ public class wingaanime : MonoBehaviour
 
     private void Start()
     {
-        logic = GameObject.FindGameObjectWithTag("Logic").GetComponent<LogicScript>();
+        logic = GameObject.FindGameObjectWithTag("Logic").GetComponent<LogicscriptV2>();
     }
 
    
