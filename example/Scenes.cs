@@ -1,11 +1,11 @@
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
-/// Builds by name, from the scripts in src/, what the game's Unity scenes hold. The sprites are blank
-/// placeholders that have only a name.
+/// Builds by name, from the scripts in src/, what the game's Unity scenes hold.
 /// </summary>
 public static class Scenes
 {
@@ -35,13 +35,7 @@ public static class Scenes
             bird.AddComponent<SpriteRenderer>();
             bird.AddComponent<Collider2D>();
             tweet.FlapStrength = 10;
-            tweet.bluetweet = Blank("bluetweet");
-            tweet.redtweet = Blank("redtweet");
-            tweet.purpletweet = Blank("purpletweet");
-            tweet.goldtweet = Blank("goldtweet");
-            tweet.gigachadtweet = Blank("gigachadtweet");
-            tweet.whitetweet = Blank("whitetweet");
-            tweet.tientweet = Blank("tientweet");
+            Blank(tweet);
             tweet.gigachad = bird.AddComponent<AudioSource>();
             tweet.levelup = bird.AddComponent<AudioSource>();
             tweet.flapsound = bird.AddComponent<AudioSource>();
@@ -50,13 +44,7 @@ public static class Scenes
             wings.tag = "Wings";
             wings.AddComponent<Animator>();
             wings.AddComponent<SpriteRenderer>();
-            wingaanime wing = wings.AddComponent<wingaanime>();
-            wing.blue_tweetwing = Blank("blue_tweetwing");
-            wing.redtweet = Blank("redwing");
-            wing.purpletweet = Blank("purplewing");
-            wing.goldtweet = Blank("goldwing");
-            wing.gigachadtweet = Blank("gigachadwing");
-            wing.whitetweet = Blank("whitewing");
+            Blank(wings.AddComponent<wingaanime>());
 
             GameObject logicobject = new GameObject("Logic");
             logicobject.tag = "Logic";
@@ -78,9 +66,13 @@ public static class Scenes
         }
     }
 
-    static Sprite Blank(string name)
+    // Each Sprite field gets a blank placeholder named after it, where the Inspector would assign art.
+    static void Blank(MonoBehaviour script)
     {
-        return new Sprite { name = name };
+        foreach (FieldInfo field in script.GetType().GetFields().Where(f => f.FieldType == typeof(Sprite)))
+        {
+            field.SetValue(script, new Sprite { name = field.Name });
+        }
     }
 
     public static T Find<T>() where T : Component
