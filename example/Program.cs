@@ -18,7 +18,7 @@ public static class Program
         Musicplayer music = Scenes.Find<Musicplayer>();
         music.Playmusic();
         Console.WriteLine("Play clicked: music playing " + music.mainmusic.isPlaying);
-        Engine.Step(0.02f, Scenes.Space);
+        Engine.Step(0.02f, KeyCode.Space);
         Console.WriteLine("Space: scene " + SceneManager.GetActiveScene().name);
 
         for (int frame = 0; frame < 6; frame++)
@@ -28,9 +28,9 @@ public static class Program
         }
 
         Tweetscript tweet = Scenes.Find<Tweetscript>();
-        Engine.Step(0.02f, Scenes.Space);
+        Engine.Step(0.02f, KeyCode.Space);
         Console.WriteLine($"Space: bird velocity {tweet.myRigidbody2D.velocity.y}, Flap {tweet.animator.GetBool("Flap")}");
-        Engine.Step(0.02f, null, Scenes.Space);
+        Engine.Step(0.02f, null, KeyCode.Space);
         Console.WriteLine($"Space released: Flap {tweet.animator.GetBool("Flap")}");
 
         Scenes.Pipes()[0].SendMessage("OnTriggerEnter2D", tweet.GetComponent<Collider2D>());
@@ -41,7 +41,7 @@ public static class Program
         tweet.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D());
         Console.WriteLine("Pipe hit: crash screen " + logic.GameOverScreen.activeInHierarchy);
 
-        Engine.Step(0.02f, Scenes.Space);
+        Engine.Step(0.02f, KeyCode.Space);
         Engine.Step(0.02f);
         logic = Scenes.Find<LogicscriptV2>();
         Console.WriteLine($"Space: {SceneManager.GetActiveScene().name} reloaded, score {logic.scoretext.text}, crash screen {logic.GameOverScreen.activeInHierarchy}, music playing {music.mainmusic.isPlaying}");

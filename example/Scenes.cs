@@ -9,8 +9,6 @@ using UnityEngine.UI;
 /// </summary>
 public static class Scenes
 {
-    public static readonly KeyCode[] Space = { KeyCode.Space };
-
     public static void Build(string name)
     {
         if (name == "Title")

@@ -1,7 +1,5 @@
-// A stand-in for the Unity engine, not Unity itself: only the members that the scripts in src/ call,
-// and the engine's own part kept plain. Engine.Step is one frame; scripts' messages are found by name;
-// LoadScene has the scene built by the builder that the host hands in; PlayerPrefs keeps its ints in a
-// small file. There is no rendering, physics, gravity or sound output.
+// A stand-in for the Unity engine: the members that src/ calls, and Engine.Step for one frame. No
+// rendering, physics or sound output.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -121,18 +119,15 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>
-    /// The engine's own part: the objects of the scene and one frame step.
-    /// </summary>
     public static class Engine
     {
         internal static List<GameObject> objects = new List<GameObject>();
 
-        public static void Step(float deltaTime, KeyCode[] down = null, KeyCode[] up = null)
+        public static void Step(float deltaTime, KeyCode? down = null, KeyCode? up = null)
         {
             Time.deltaTime = deltaTime;
-            Input.down = down ?? new KeyCode[0];
-            Input.up = up ?? new KeyCode[0];
+            Input.down = down;
+            Input.up = up;
             List<MonoBehaviour> scripts = objects.Where(o => o.active).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
             foreach (MonoBehaviour script in scripts.Where(s => !s.started))
             {
@@ -260,12 +255,12 @@ namespace UnityEngine
 
     public static class Input
     {
-        internal static KeyCode[] down = new KeyCode[0];
-        internal static KeyCode[] up = new KeyCode[0];
+        internal static KeyCode? down;
+        internal static KeyCode? up;
 
-        public static bool GetKeyDown(KeyCode key) => down.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => down == key;
 
-        public static bool GetKeyUp(KeyCode key) => up.Contains(key);
+        public static bool GetKeyUp(KeyCode key) => up == key;
     }
 
     public static class Time
