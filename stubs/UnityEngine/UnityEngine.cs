@@ -88,7 +88,7 @@ namespace UnityEngine
 
         public void SendMessage(string methodName, object value)
         {
-            foreach (MonoBehaviour script in components.OfType<MonoBehaviour>().ToList())
+            foreach (MonoBehaviour script in components.OfType<MonoBehaviour>())
             {
                 script.Call(methodName, value);
             }
