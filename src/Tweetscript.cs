@@ -41,39 +41,38 @@ public class Tweetscript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Equality tests fire every frame while the score stays at a milestone, so the sprite is
-        // set again and the level-up sound restarts each frame until the next point.
-        if (logic.playerscore == 25)
+        // A milestone's look and sound come once: later frames at that score find the look already on.
+        if (logic.playerscore == 25 && gameObject.GetComponent<SpriteRenderer>().sprite != bluetweet)
         {
             gameObject.GetComponent<SpriteRenderer>().sprite = bluetweet;
             levelup.Play();
         }
-        if (logic.playerscore == 50)
+        if (logic.playerscore == 50 && gameObject.GetComponent<SpriteRenderer>().sprite != redtweet)
         {
             gameObject.GetComponent<SpriteRenderer>().sprite = redtweet;
             levelup.Play();
         }
-        if (logic.playerscore == 60)
+        if (logic.playerscore == 60 && gameObject.GetComponent<SpriteRenderer>().sprite != tientweet)
         {
             gameObject.GetComponent<SpriteRenderer>().sprite = tientweet;
             levelup.Play();
         }
-        if (logic.playerscore == 75)
+        if (logic.playerscore == 75 && gameObject.GetComponent<SpriteRenderer>().sprite != purpletweet)
         {
             gameObject.GetComponent<SpriteRenderer>().sprite = purpletweet;
             levelup.Play();
         }
-        if (logic.playerscore == 100)
+        if (logic.playerscore == 100 && gameObject.GetComponent<SpriteRenderer>().sprite != whitetweet)
         {
             gameObject.GetComponent<SpriteRenderer>().sprite = whitetweet;
             levelup.Play();
         }
-        if (logic.playerscore == 150)
+        if (logic.playerscore == 150 && gameObject.GetComponent<SpriteRenderer>().sprite != goldtweet)
         {
             gameObject.GetComponent<SpriteRenderer>().sprite = goldtweet;
             levelup.Play();
         }
-        if (logic.playerscore == 200)
+        if (logic.playerscore == 200 && gameObject.GetComponent<SpriteRenderer>().sprite != gigachadtweet)
         {
             gameObject.GetComponent<SpriteRenderer>().sprite = gigachadtweet;
             gigachad.Play();

@@ -168,6 +168,9 @@ public class GameTests
         Engine.Step(0.02f);
         Assert.Same(logic.tweet.bluetweet, logic.tweet.GetComponent<SpriteRenderer>().sprite);
         Assert.True(logic.tweet.levelup.isPlaying);
+        logic.tweet.levelup.Stop();
+        Engine.Step(0.02f);
+        Assert.False(logic.tweet.levelup.isPlaying);
     }
 
     [Fact]
